@@ -14,8 +14,7 @@ namespace JesusLib
         {
             string textOutput = "";
             // Row and column counts come from GetUpperBound, and SplitCsvGrid allocates one spare
-            // row and column, so this loop stops just short of that padding. The text is built up
-            // but never used.
+            // row and column, so this loop stops just short of that padding.
             for (int y = 0; y < grid.GetUpperBound(1); y++)
             {
                 for (int x = 0; x < grid.GetUpperBound(0); x++)
@@ -25,6 +24,7 @@ namespace JesusLib
                 }
                 textOutput += "\n";
             }
+            Console.Write(textOutput);
         }
 
         /**  CSV text를 그리드로 분리한다.*/

@@ -173,7 +173,7 @@ namespace JesusLib
         /**  json 내용 파싱*/
         public void Parse(Hashtable table)
         {
-            // The result property is never read here, so it keeps its default of false.
+            result = JsonHelper.ReadBool(table, "result");
             servermsg = JsonHelper.ReadString(table, "servermsg");
             url = JsonHelper.ReadString(table, "url");
             // DoParse runs after the common fields are read, so subclasses can rely on them.

@@ -31,9 +31,6 @@ namespace JesusLib
         /// </summary>
         public long sendtime { get; set; }
 
-        /// <summary>
-        /// The from field is not read here, so it keeps its default.
-        /// </summary>
         public void Parse(Hashtable table)
         {
             msgid = JsonHelper.ReadLong(table, "msgid");
@@ -42,6 +39,7 @@ namespace JesusLib
             pictureurl = JsonHelper.ReadString(table, "pictureurl");
             phone = JsonHelper.ReadString(table, "phone");
             character = JsonHelper.ReadInt(table, "character");
+            from = JsonHelper.ReadLong(table, "from");
             to = JsonHelper.ReadLong(table, "to");
             type = JsonHelper.ReadString(table, "type");
             info = JsonHelper.ReadInt(table, "info");

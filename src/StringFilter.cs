@@ -38,7 +38,7 @@ namespace JesusLib
 		public static void Load(string path)
 		{
 			StringFilter inst = new StringFilter();
-            StreamReader sin = new StreamReader(path);
+            using(StreamReader sin = new StreamReader(path))
             while(!sin.EndOfStream) {
                 string str = sin.ReadLine().Trim();
                 if(!string.IsNullOrEmpty(str))

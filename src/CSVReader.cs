@@ -164,7 +164,6 @@ namespace JesusLib
         void ReadDatas(string csvText, bool withHeaders)
         {
             string[,] gridData = CSVReader.SplitCsvGrid(csvText);
-            int sizeX = gridData.GetLength(0);
             int sizeY = gridData.GetLength(1);
             datas = new List<T>(sizeY);
 
